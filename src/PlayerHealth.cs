@@ -41,7 +41,7 @@ public class PlayerHealth : MonoBehaviour
     }
 
     /// <summary>
-    /// Healing is capped at maxHP; the health bar is not refreshed here.
+    /// Healing is capped at maxHP.
     /// </summary>
     public void heal(float n)
     {
@@ -53,5 +53,6 @@ public class PlayerHealth : MonoBehaviour
         {
             this.currentHP += n;
         }
+        updateHealthBar();
     }
 }

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class PlayerLight : MonoBehaviour
+{
+    [SerializeField] float radius;
+
+    public float getRadius()
+    {
+        return radius;
+    }
+}
