@@ -76,7 +76,7 @@ public class RodeurScript : MonoBehaviour
         if (playerInFleeRange)
         {
             // Steps away by half a unit each frame, so retreat speed depends on frame rate.
-            gameObject.transform.Translate(SetTargetDirection(playerTarget.transform.position) * -0.5f);
+            gameObject.transform.Translate(GetTargetDirection(playerTarget.transform.position) * -0.5f);
             // Each frame spent fleeing restarts a 5-second wait before returning home.
             shouldReturnToSpawnTimer = 5f;
         }
@@ -129,10 +129,10 @@ public class RodeurScript : MonoBehaviour
         AudioManagerScript.PlaySound("tirEnemi");
         GameObject newProjectile = Instantiate(projectilePrefab, transform.position, Quaternion.identity);
         Projectile projectileScript = newProjectile.GetComponent<Projectile>();
-        projectileScript.initProjectile(bulletSpeed, this.SetTargetDirection(playerTarget.transform.position), dmg);
+        projectileScript.initProjectile(bulletSpeed, this.GetTargetDirection(playerTarget.transform.position), dmg);
     }
 
-    public Vector2 SetTargetDirection(Vector3 otherPosition) // Set the direction based on the enemy position and the player's position
+    public Vector2 GetTargetDirection(Vector3 otherPosition) // Get the direction based on the enemy position and the player's position
     {
         // Only x and y are used, so depth differences never tilt the direction.
         Vector2 targetDirection = new Vector2(otherPosition.x - transform.position.x, otherPosition.y - transform.position.y).normalized;
